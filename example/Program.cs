@@ -84,7 +84,6 @@ public class Program
 		Renderer scrolled = background.AddComponent<Renderer>();
 		background.AddComponent<ScrollUV>();
 		Collider holes = new GameObject("holes").AddComponent<Collider>();
-		new GameObject("Goal").AddComponent<Collider>();
 
 		Input.acceleration = new Vector3(0.3f, 0.4f, 0);
 		Engine.Frame(0.1f);

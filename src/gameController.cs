@@ -15,6 +15,10 @@ public class gameController : MonoBehaviour
 			instance = this;
 			DontDestroyOnLoad(this);
 		}
+		else
+		{
+			Destroy(gameObject);
+		}
 		InvokeRepeating ("spawnPickup", 2, 4);
 	}
 	

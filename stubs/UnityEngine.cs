@@ -169,7 +169,7 @@ namespace UnityEngine
 		public static int loadedLevel;
 		public static string loadedLevelName;
 		public static void LoadLevel(string name) { loadedLevelName = name; GameObject.scene.RemoveAll(go => !go.keep); }
-		public static void LoadLevel(int index) { loadedLevel = index; GameObject.scene.RemoveAll(go => !go.keep); }
+		public static void LoadLevel(int index) { loadedLevel = index; LoadLevel(loadedLevelName); }
 		public static void Quit() { hasQuit = true; }
 	}
 

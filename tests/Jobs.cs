@@ -9,6 +9,7 @@ public class Jobs
 		GameObject old;
 		while ((old = GameObject.Find("gameController")) != null)
 			Object.Destroy(old);
+		gameController.instance = null;
 		Application.LoadLevel("Level");
 		Application.isEditor = Application.hasQuit = GlobalVars.isPad = false;
 		Input.keys.Clear();
@@ -65,6 +66,8 @@ public class Jobs
 	[Fact]
 	public void PickupsAppear()
 	{
+		Program.GameController();
+		Application.LoadLevel(1);
 		Program.GameController();
 		foreach (float frame in new float[] { 1, 1.5f, 4 })
 		{
@@ -165,7 +168,6 @@ public class Jobs
 		Assert.Null(GameObject.Find("gameController"));
 	}
 
-	// The only test to make OpenFeintControllers: the first lives on.
 	[Fact]
 	public void Leaderboards()
 	{
