@@ -15,7 +15,7 @@ public class HealthGui : MonoBehaviour {
 	
 	
 	void Awake () {
-		otherScript = GameObject.Find("gameController").GetComponent<gameController>() as gameController;
+		otherScript = GameObject.Find("gameController").GetComponent<gameController>();
 	}
 	
 	void Update () {

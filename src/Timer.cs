@@ -8,7 +8,7 @@ public class Timer : MonoBehaviour
 	
 	void Awake ()
 	{
-		otherScript = GameObject.Find("gameController").GetComponent<gameController>() as gameController;
+		otherScript = GameObject.Find("gameController").GetComponent<gameController>();
 		// The game ends after 119 seconds independently of Countdown, which only updates the
 		// displayed number.
 		Invoke("timeOver", 119);
