@@ -23,8 +23,7 @@ public class Controller : MonoBehaviour
 			// remap device acceleration axis to game coordinates:
 			//    1) XY plane of the device is mapped onto XZ plane
 			//    2) rotated 90 degrees around Y axis
-			Vector3 acc = Input.acceleration;
-			dir.x = -acc.y;
+			dir.x = -Input.acceleration.y;
 			dir.z = Input.acceleration.x;
 		
 			// clamp acceleration vector to the unit sphere
