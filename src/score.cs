@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class score : MonoBehaviour
 {
-	static score()
-	{
-	}
-	
 	/// <summary>
 	/// Static, so the total persists across scenes and is shared by all instances.
 	/// </summary>
